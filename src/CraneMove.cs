@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CraneMove : MonoBehaviour {
+	public static float delta_y;
+}
