@@ -31,15 +31,15 @@ public class PromptScript : MonoBehaviour {
         }
 		if(gameObject.name=="Prompt(Clone)"||gameObject.name=="Prompt2(Clone)")
 		{
-			SpriteRenderer renderer=(SpriteRenderer)transform.GetComponent<SpriteRenderer>();
+			SpriteRenderer renderer=transform.GetComponent<SpriteRenderer>();
 			Color temp=renderer.color;
 			if(anim==true)
 			{
 				counter++;
 				// Over 20 frames the scale grows from 0.38 to 0.58 and alpha from 0 to 1. At
 				// counter 10 these are 0.48 and 0.5.
-				transform.localScale=new Vector3(0.38f+((float)counter)/20.0f*0.2f,0.38f+((float)counter)/20.0f*0.2f,1);
-				temp.a=((float)counter)/20.0f;
+				transform.localScale=new Vector3(0.38f+counter/20.0f*0.2f,0.38f+counter/20.0f*0.2f,1);
+				temp.a=counter/20.0f;
 			}
 			
 			// This fires once, because anim stays false afterwards and buttons spawn a single
@@ -66,9 +66,9 @@ public class PromptScript : MonoBehaviour {
 			{
 				counter++;
 				if(gameObject.name=="Yes(Clone)"||gameObject.name=="No(Clone)")
-					transform.localScale=new Vector3(((float)counter)/20.0f,((float)counter)/20.0f,1);
+					transform.localScale=new Vector3(counter/20.0f,counter/20.0f,1);
 				else
-				transform.localScale=new Vector3(((float)counter)/20.0f*0.45f,((float)counter)/20.0f*0.45f,1);
+				transform.localScale=new Vector3(counter/20.0f*0.45f,counter/20.0f*0.45f,1);
 			}
 			if(counter>=20)
 			{
