@@ -4,7 +4,7 @@ public class TitleScript : MonoBehaviour {
 	private Rigidbody2D rb;
 	// Use this for initialization
 	void Start () {
-		rb = (Rigidbody2D)GetComponent<Rigidbody2D>();
+		rb = GetComponent<Rigidbody2D>();
 		if(gameObject.name=="Title")
 		{
 			rb.velocity=new Vector3(0.0f,-6.0f,0.0f);
